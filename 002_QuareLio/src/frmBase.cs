@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using DORSANEX.CommonLibrary;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.Export;
 
@@ -38,22 +39,22 @@ namespace QuareLio
             List<DORSANEXParameter> lstParameter = new List<DORSANEXParameter>();
             DORSANEXParameter parameter = new DORSANEXParameter();
             parameter.ParameterName = "نام شرکت";
-            parameter.ParameterValue = CGolobalValue.CompName;
+            parameter.ParameterValue = GlobalValue.CompanyNameFarsi;
             lstParameter.Add(parameter);
 
             parameter = new DORSANEXParameter();
             parameter.ParameterName = "تلفن";
-            parameter.ParameterValue = CGolobalValue.CompTel;
+            parameter.ParameterValue = GlobalValue.TelNumber;
             lstParameter.Add(parameter);
 
             parameter = new DORSANEXParameter();
             parameter.ParameterName = "فکس";
-            parameter.ParameterValue = CGolobalValue.CompFax;
+            parameter.ParameterValue = GlobalValue.FaxNumber;
             lstParameter.Add(parameter);
 
             parameter = new DORSANEXParameter();
             parameter.ParameterName = "آدرس";
-            parameter.ParameterValue = CGolobalValue.CompAddress;
+            parameter.ParameterValue = GlobalValue.AdressFarsi;
             lstParameter.Add(parameter);
 
             parameter = new DORSANEXParameter();
@@ -63,7 +64,7 @@ namespace QuareLio
 
             parameter = new DORSANEXParameter();
             parameter.ParameterName = "نام مدیر";
-            parameter.ParameterValue = CGolobalValue.CompStaf;
+            parameter.ParameterValue = GlobalValue.ManagerNameFarsi;
             lstParameter.Add(parameter);
 
             return lstParameter;

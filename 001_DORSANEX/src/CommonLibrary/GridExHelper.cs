@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using System.Data.Odbc;
-using Janus.Windows.GridEX.EditControls;
 using Janus.Data;
 
 namespace DORSANEX.CommonLibrary
