@@ -107,7 +107,14 @@ namespace DORSANEX.CommonLibrary
 			if (FaxNumber != "")
 			{
 				try
-				{					
+				{
+					FaxModel Fax = new FaxModel();
+					Fax.DocumentName = DocumentName;
+					Fax.FileName = FileName;
+					Fax.RecipientName = RecipientName;
+					Fax.FaxNumber = FaxNumber;
+					lstFax.Add(Fax);
+					ReturnValue = lstFax.Count;
 				}
 				catch (Exception Ex)
 				{
