@@ -103,7 +103,7 @@ namespace DORSANEX.CommonLibraryDAL
                     {
                         if (!((System.Windows.Forms.DataGridView)ctemp).Columns[j].Visible)
                         {
-                            break;
+                            continue;
                         }
                         FormGridPropertiesModel fgPropertie = new FormGridPropertiesModel();
                         fgPropertie.ColumnText = ((System.Windows.Forms.DataGridView)ctemp).Columns[j].HeaderText;
