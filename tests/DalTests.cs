@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using DORSANEX.CommonLibraryDAL;
 using DORSANEX.CommonLibraryModel;
+using Microsoft.Practices.EnterpriseLibrary.Data;
 using Xunit;
 
 namespace Tests
@@ -17,9 +18,20 @@ namespace Tests
             return data.Tables[0].Rows.Cast<DataRow>().Any(r => Convert.ToInt32(r[idColumn]) == id);
         }
 
+        /// <summary>
+        /// The server's open connections: a reader left open keeps its pooled connection busy, so
+        /// the next call opens another.
+        /// </summary>
+        static int OpenConnections()
+        {
+            Database database = DatabaseFactory.CreateDatabase();
+            return Convert.ToInt32(database.ExecuteScalar(database.GetSqlStringCommand("SELECT VARIABLE_VALUE FROM information_schema.GLOBAL_STATUS WHERE VARIABLE_NAME = 'THREADS_CONNECTED'")));
+        }
+
         [Fact]
         public void LanguageRowsAreWrittenReadAndRemoved()
         {
+            int connections = OpenConnections();
             int id = LanguageDAL.Insert("فارسی", "RTL");
             LanguageModel language = LanguageDAL.Select(id);
             Assert.Equal(new[] { "فارسی", "RTL" }, new[] { language.LanguageName, language.LanguageDirection });
@@ -29,11 +41,13 @@ namespace Tests
             Assert.True(Holds(LanguageDAL.SelectAllByDataSet(), "LanguageID", id));
             LanguageDAL.Delete(id);
             Assert.Null(LanguageDAL.Select(id));
+            Assert.Equal(connections, OpenConnections());
         }
 
         [Fact]
         public void FormRowsAreWrittenReadAndRemoved()
         {
+            int connections = OpenConnections();
             int id = FormsPropertiesDAL.Insert("Tests.Dal.frmForm", "فرم", 300, 200, 1);
             FormsPropertiesModel form = FormsPropertiesDAL.Select(id);
             Assert.Equal(new object[] { "Tests.Dal.frmForm", "فرم", 300, 200, 1 }, new object[] { form.FormName, form.Text, form.Width, form.Height, form.LanguageID });
@@ -51,6 +65,7 @@ namespace Tests
             Assert.True(Holds(FormsPropertiesDAL.SelectAllByDataSet(), "FormsPropertiesID", id));
             FormsPropertiesDAL.Delete(id);
             Assert.Null(FormsPropertiesDAL.Select(id));
+            Assert.Equal(connections, OpenConnections());
         }
 
         [Fact]
@@ -82,6 +97,7 @@ namespace Tests
         [Fact]
         public void GridColumnRowsAreWrittenReadAndRemoved()
         {
+            int connections = OpenConnections();
             int control = FormControlsPropertiesDAL.Insert("grdList", "", 0, 0, 1, 0, 300, 150, "GridEX");
             int id = FormGridPropertiesDAL.Insert(control, "Name", "نام", 1);
             FormGridPropertiesModel column = FormGridPropertiesDAL.Select(id);
@@ -96,6 +112,7 @@ namespace Tests
             Assert.True(Holds(FormGridPropertiesDAL.SelectAllByDataSet(), "FormGridPropertiesID", id));
             FormGridPropertiesDAL.Delete(id);
             Assert.Null(FormGridPropertiesDAL.Select(id));
+            Assert.Equal(connections, OpenConnections());
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using DORSANEX.CommonLibrary;
 using Janus.Windows.FilterEditor;
@@ -80,20 +81,31 @@ namespace Tests
             amount.Field.Key = "Amount";
             amount.Field.DataTypeCode = TypeCode.Int32;
             amount.ConditionOperator = Janus.Data.ConditionOperator.GreaterThan;
-            amount.Value1 = 100;
+            amount.Value1 = 100.5m;
             FilterCondition code = new FilterCondition();
             code.Field.Key = "Code";
             code.Field.DataTypeCode = TypeCode.String;
             code.ConditionOperator = Janus.Data.ConditionOperator.BeginsWith;
             code.Value1 = "ab";
+            code.LogicalOperator = Janus.Data.LogicalOperator.Or;
+            FilterCondition paid = new FilterCondition();
+            paid.Field.Key = "Paid";
+            paid.Field.DataTypeCode = TypeCode.DateTime;
+            paid.Value1 = new DateTime(2024, 1, 15);
             FilterCondition empty = new FilterCondition();
             empty.Field.Key = "";
-            root.Conditions.AddRange(new[] { amount, empty, code });
+            root.Conditions.AddRange(new[] { amount, empty, code, paid });
             FilterEditor editor = new FilterEditor();
             editor.FilterCondition = root;
-            string expected = "{T.Name} = 'Ali' And {T.Amount} >100 And Left({T.Code},2) = ab";
-            Assert.Equal(expected, new CommonClass().SetCRReportFilterByJanusFilterEdit(editor, "T"));
-            Assert.Equal(expected, new GridExHelper().SetCRReportFilterByJanusFilterEdit(editor, "T"));
+            string expected = "{T.Name} = 'Ali' And {T.Amount} >100.5 Or Left({T.Code},2) = 'ab' And {T.Paid} = DateTime(2024,1,15,0,0,0)";
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("fa-IR");
+            try
+            {
+                Assert.Equal(expected, new CommonClass().SetCRReportFilterByJanusFilterEdit(editor, "T"));
+                Assert.Equal(expected, new GridExHelper().SetCRReportFilterByJanusFilterEdit(editor, "T"));
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]

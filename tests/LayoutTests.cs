@@ -51,6 +51,7 @@ namespace Tests
                 grdList.RootTable.Columns["Code"].Caption = "کد";
                 grdList.RootTable.Columns["Name"].Caption = "نام";
                 grdList.RootTable.Columns["Secret"].Visible = false;
+                grdList.RootTable.Columns.Add(new GridEXColumn { Key = "colNote", DataMember = "", Caption = "یادداشت" });
                 dgvItems.Name = "dgvItems";
                 dgvItems.Columns.Add("colSecret", "رمز");
                 dgvItems.Columns.Add("colTitle", "عنوان");
@@ -77,7 +78,7 @@ namespace Tests
         {
             CommonClass.SaveFormControlsProperties(new LayoutForm(), "Tests.Save");
             List<string> rows = StoredRows("Tests.Save.LayoutForm");
-            Assert.Equal(new[] { "dgvItems colTitle=عنوان", "grdList Code=کد Name=نام", "grpInfo", "lblInfo", "tsbPrint", "tsbSave", "tsMain", "txtName" }, rows);
+            Assert.Equal(new[] { "dgvItems colTitle=عنوان", "grdList Code=کد Name=نام colNote=یادداشت", "grpInfo", "lblInfo", "tsbPrint", "tsbSave", "tsMain", "txtName" }, rows);
             int stored = FormControlsPropertiesDAL.SelectAll().Count;
             CommonClass.SaveFormControlsProperties(new LayoutForm(), "Tests.Save");
             Assert.Equal(stored, FormControlsPropertiesDAL.SelectAll().Count);

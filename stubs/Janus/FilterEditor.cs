@@ -9,6 +9,7 @@ using System.Windows.Forms;
 namespace Janus.Data
 {
     public enum ConditionOperator { Equal, GreaterThan, GreaterThanOrEqualTo, LessThan, LessThanOrEqualTo, BeginsWith, Contains }
+    public enum LogicalOperator { And, Or }
 }
 
 namespace Janus.Windows.FilterEditor
@@ -32,6 +33,8 @@ namespace Janus.Windows.FilterEditor
 
         public FilterField Field { get; set; }
         public Janus.Data.ConditionOperator ConditionOperator { get; set; }
+        // Joins this condition to the ones before it.
+        public Janus.Data.LogicalOperator LogicalOperator { get; set; }
         public object Value1 { get; set; }
         public List<FilterCondition> Conditions { get; private set; }
     }

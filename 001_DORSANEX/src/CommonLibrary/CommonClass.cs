@@ -137,7 +137,7 @@ namespace DORSANEX.CommonLibrary
                     }
                     strCreportFilter = strCreportFilter + "{" + ((BindingSource)jg.DataSource).DataMember + ".";
                     strCreportFilter = strCreportFilter + jg.FilterRow.Cells[i].Column.DataMember + "}";
-                    strCreportFilter = strCreportFilter + " Like '*" + jg.FilterRow.Cells[i].Text + "*'";
+                    strCreportFilter = strCreportFilter + " Like '*" + jg.FilterRow.Cells[i].Text.Replace("'", "''") + "*'";
                 }
             }
             return strCreportFilter;
@@ -145,8 +145,9 @@ namespace DORSANEX.CommonLibrary
         /// <summary>
         /// Builds a selection formula from a filter editor, with dt as the table name in each
         /// {dt.field}. The root condition's own term comes first, then one term per first-level
-        /// child condition. Deeper nested conditions are not visited. Every term is joined with "
-        /// And ". A null FilterCondition returns "".
+        /// child condition. Deeper nested conditions are not visited. Each child's term is joined
+        /// to the text before it by that child's LogicalOperator, " And " or " Or ". A null
+        /// FilterCondition returns "".
         /// </summary>
         public string SetCRReportFilterByJanusFilterEdit(Janus.Windows.FilterEditor.FilterEditor fe, string dt)
         {
@@ -168,7 +169,7 @@ namespace DORSANEX.CommonLibrary
                     {
                         if (STRCREPORTFILTER != "")
                         {
-                            STRCREPORTFILTER = STRCREPORTFILTER + " And ";
+                            STRCREPORTFILTER = STRCREPORTFILTER + " " + fe.FilterCondition.Conditions[I].LogicalOperator + " ";
                         }
                         STRCREPORTFILTER = STRCREPORTFILTER + GetCROperation(dt, fe.FilterCondition.Conditions[I].Field.Key.ToString(), fe.FilterCondition.Conditions[I].ConditionOperator.ToString(), fe.FilterCondition.Conditions[I].Value1, fe.FilterCondition.Conditions[I].Field.DataTypeCode.ToString());
                     }
@@ -180,53 +181,57 @@ namespace DORSANEX.CommonLibrary
         /// <summary>
         /// Turns one condition into formula text. The operator name is the enum's ToString; names
         /// not listed below return "". For fType "String" the value is quoted. Example: Equal on
-        /// T.Code gives {T.Code} = 'A1' for a string and {T.Code} = 5 for a number.
+        /// T.Code gives {T.Code} = 'A1' for a string, {T.Code} = 5.5 for a number and
+        /// {T.Code} = DateTime(2024,1,15,0,0,0) for a date.
         /// </summary>
         private string GetCROperation(string dtTable, string fName, string feOperation, Object fValue, string fType)
         {
             string strop = "";
+            // Quoted text doubles its single quotes; other values are written as formula literals.
+            string fText = Convert.ToString(fValue).Replace("'", "''");
+            string fLiteral = fValue is DateTime ? ((DateTime)fValue).ToString("'DateTime('yyyy,M,d,H,m,s')'", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(fValue, System.Globalization.CultureInfo.InvariantCulture);
             switch (feOperation)
             {
                 case "BeginsWith":
                     // The prefix length is the value's text length; for "ab" this gives
-                    // Left({T.F},2) = ab. This case calls fValue.ToString(), so a null value
+                    // Left({T.F},2) = 'ab'. This case calls fValue.ToString(), so a null value
                     // throws here. The other cases concatenate null as empty text.
-                    strop = "Left({" + dtTable + "." + fName + "}," + fValue.ToString().Length + ") = " + fValue;
+                    strop = "Left({" + dtTable + "." + fName + "}," + fValue.ToString().Length + ") = '" + fText + "'";
                     break;
                 case "Contains":
                     // The value sits between wildcards and is quoted whatever fType is.
-                    strop = "{" + dtTable + "." + fName + "} Like '*" + fValue + "*'";
+                    strop = "{" + dtTable + "." + fName + "} Like '*" + fText + "*'";
                     break;
                 case "Equal":
-                    // Non-string values are inserted as their ToString text, unquoted.
+                    // Non-string values are inserted unquoted, as formula literals.
                     if (fType == "String")
-                        strop = "{" + dtTable + "." + fName + "} = '" + fValue + "'";
+                        strop = "{" + dtTable + "." + fName + "} = '" + fText + "'";
                     else
-                        strop = "{" + dtTable + "." + fName + "} = " + fValue;
+                        strop = "{" + dtTable + "." + fName + "} = " + fLiteral;
                     break;
                 case "GreaterThan":
                     if (fType == "String")
-                        strop = "{" + dtTable + "." + fName + "} >'" + fValue + "'";
+                        strop = "{" + dtTable + "." + fName + "} >'" + fText + "'";
                     else
-                        strop = "{" + dtTable + "." + fName + "} >" + fValue;
+                        strop = "{" + dtTable + "." + fName + "} >" + fLiteral;
                     break;
                 case "GreaterThanOrEqualTo":
                     if (fType == "String")
-                        strop = "{" + dtTable + "." + fName + "} >= '" + fValue + "'";
+                        strop = "{" + dtTable + "." + fName + "} >= '" + fText + "'";
                     else
-                        strop = "{" + dtTable + "." + fName + "} >=" + fValue;
+                        strop = "{" + dtTable + "." + fName + "} >=" + fLiteral;
                     break;
                 case "LessThan":
                     if (fType == "String")
-                        strop = "{" + dtTable + "." + fName + "} < '" + fValue + "'";
+                        strop = "{" + dtTable + "." + fName + "} < '" + fText + "'";
                     else
-                        strop = "{" + dtTable + "." + fName + "} <" + fValue;
+                        strop = "{" + dtTable + "." + fName + "} <" + fLiteral;
                     break;
                 case "LessThanOrEqualTo":
                     if (fType == "String")
-                        strop = "{" + dtTable + "." + fName + "} <= '" + fValue + "'";
+                        strop = "{" + dtTable + "." + fName + "} <= '" + fText + "'";
                     else
-                        strop = "{" + dtTable + "." + fName + "} <=" + fValue;
+                        strop = "{" + dtTable + "." + fName + "} <=" + fLiteral;
                     break;
             }
             return strop;
@@ -291,9 +296,8 @@ namespace DORSANEX.CommonLibrary
                     {
                         if (obj is GridEX)
                         {
-                            // Column captions are looked up by key using the saved ColumnName. The
-                            // save step stores DataMember, so this relies on column keys equalling
-                            // their DataMember.
+                            // Column captions are looked up by key using the saved ColumnName,
+                            // which the save step takes from the column's Key.
                             lstFormGridProperties = new FormGridPropertiesBLL().SelectByFormControlsPropertiesID(item2.FormControlsPropertiesID);
                             foreach (FormGridPropertiesModel FGP in lstFormGridProperties)
                             {
@@ -397,7 +401,7 @@ namespace DORSANEX.CommonLibrary
                         if (!((GridEX)obj).RootTable.Columns[i].Visible) continue;
                         FormGridPropertiesModel _FormGridPropertiesModel = new FormGridPropertiesModel();
                         _FormGridPropertiesModel.ColumnText = ((GridEX)obj).RootTable.Columns[i].Caption;
-                        _FormGridPropertiesModel.ColumnName = ((GridEX)obj).RootTable.Columns[i].DataMember;
+                        _FormGridPropertiesModel.ColumnName = ((GridEX)obj).RootTable.Columns[i].Key;
                         _FormGridPropertiesModel.LanguageID = 1;
 
                         _FormControlsPropertiesModel.lstFormGridProperties.Add(_FormGridPropertiesModel);

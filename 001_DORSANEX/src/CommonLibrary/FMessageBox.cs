@@ -43,8 +43,8 @@ namespace DORSANEX.CommonLibrary
 		/// </summary>
 		public static DialogResult Show(string text, string caption, MessageBoxIcon icon, Object DataObject)
 		{
-			FormMessageBoxWithGrid FM = new FormMessageBoxWithGrid(text, caption, icon, DataObject);
-			return FM.ShowDialog();
+			using (FormMessageBoxWithGrid FM = new FormMessageBoxWithGrid(text, caption, icon, DataObject))
+				return FM.ShowDialog();
 		}
 	}
 }

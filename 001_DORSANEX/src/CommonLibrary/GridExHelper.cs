@@ -114,14 +114,15 @@ namespace DORSANEX.CommonLibrary
                     }
                     strCreportFilter = strCreportFilter + "{" + ((BindingSource)jg.DataSource).DataMember + ".";
                     strCreportFilter = strCreportFilter + jg.FilterRow.Cells[i].Column.DataMember + "}";
-                    strCreportFilter = strCreportFilter + " Like '*" + jg.FilterRow.Cells[i].Text + "*'";
+                    strCreportFilter = strCreportFilter + " Like '*" + jg.FilterRow.Cells[i].Text.Replace("'", "''") + "*'";
                 }
             }
             return strCreportFilter;
         }
         /// <summary>
         /// The root's own term comes first, then first-level child conditions with a non-empty
-        /// field key, all joined with " And ". A null FilterCondition returns "".
+        /// field key, each child joined by its own LogicalOperator ("And" or "Or"). A null
+        /// FilterCondition returns "".
         /// </summary>
         public string SetCRReportFilterByJanusFilterEdit(Janus.Windows.FilterEditor.FilterEditor fe, string dt)
         {
@@ -140,7 +141,7 @@ namespace DORSANEX.CommonLibrary
                     {
                         if (STRCREPORTFILTER != "")
                         {
-                            STRCREPORTFILTER = STRCREPORTFILTER + " And ";
+                            STRCREPORTFILTER = STRCREPORTFILTER + " " + fe.FilterCondition.Conditions[I].LogicalOperator + " ";
                         }
                         STRCREPORTFILTER = STRCREPORTFILTER + GetCROperation(dt, fe.FilterCondition.Conditions[I].Field.Key.ToString(), fe.FilterCondition.Conditions[I].ConditionOperator.ToString(), fe.FilterCondition.Conditions[I].Value1, fe.FilterCondition.Conditions[I].Field.DataTypeCode.ToString());
                     }
@@ -150,50 +151,53 @@ namespace DORSANEX.CommonLibrary
             return STRCREPORTFILTER;
         }
         /// <summary>
-        /// String values are quoted and others are inserted as their ToString text. Unlisted
+        /// String values are quoted and others are inserted as formula literals. Unlisted
         /// operator names return "".
         /// </summary>
         private string GetCROperation(string dtTable, string fName, string feOperation, Object fValue, string fType)
         {
             string strop = "";
+            // Quoted text doubles its single quotes; other values are written as formula literals.
+            string fText = Convert.ToString(fValue).Replace("'", "''");
+            string fLiteral = fValue is DateTime ? ((DateTime)fValue).ToString("'DateTime('yyyy,M,d,H,m,s')'", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(fValue, System.Globalization.CultureInfo.InvariantCulture);
             switch (feOperation)
             {
                 case "BeginsWith":
                     // The prefix length comes from the value's text, so a null value throws here.
-                    strop = "Left({" + dtTable + "." + fName + "}," + fValue.ToString().Length + ") = " + fValue;
+                    strop = "Left({" + dtTable + "." + fName + "}," + fValue.ToString().Length + ") = '" + fText + "'";
                     break;
                 case "Contains":
-                    strop = "{" + dtTable + "." + fName + "} Like '*" + fValue + "*'";
+                    strop = "{" + dtTable + "." + fName + "} Like '*" + fText + "*'";
                     break;
                 case "Equal":
                     if (fType == "String")
-                        strop = "{" + dtTable + "." + fName + "} = '" + fValue + "'";
+                        strop = "{" + dtTable + "." + fName + "} = '" + fText + "'";
                     else
-                        strop = "{" + dtTable + "." + fName + "} = " + fValue;
+                        strop = "{" + dtTable + "." + fName + "} = " + fLiteral;
                     break;
                 case "GreaterThan":
                     if (fType == "String")
-                        strop = "{" + dtTable + "." + fName + "} >'" + fValue + "'";
+                        strop = "{" + dtTable + "." + fName + "} >'" + fText + "'";
                     else
-                        strop = "{" + dtTable + "." + fName + "} >" + fValue;
+                        strop = "{" + dtTable + "." + fName + "} >" + fLiteral;
                     break;
                 case "GreaterThanOrEqualTo":
                     if (fType == "String")
-                        strop = "{" + dtTable + "." + fName + "} >= '" + fValue + "'";
+                        strop = "{" + dtTable + "." + fName + "} >= '" + fText + "'";
                     else
-                        strop = "{" + dtTable + "." + fName + "} >=" + fValue;
+                        strop = "{" + dtTable + "." + fName + "} >=" + fLiteral;
                     break;
                 case "LessThan":
                     if (fType == "String")
-                        strop = "{" + dtTable + "." + fName + "} < '" + fValue + "'";
+                        strop = "{" + dtTable + "." + fName + "} < '" + fText + "'";
                     else
-                        strop = "{" + dtTable + "." + fName + "} <" + fValue;
+                        strop = "{" + dtTable + "." + fName + "} <" + fLiteral;
                     break;
                 case "LessThanOrEqualTo":
                     if (fType == "String")
-                        strop = "{" + dtTable + "." + fName + "} <= '" + fValue + "'";
+                        strop = "{" + dtTable + "." + fName + "} <= '" + fText + "'";
                     else
-                        strop = "{" + dtTable + "." + fName + "} <=" + fValue;
+                        strop = "{" + dtTable + "." + fName + "} <=" + fLiteral;
                     break;
             }
             return strop;

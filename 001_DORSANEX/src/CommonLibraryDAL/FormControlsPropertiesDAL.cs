@@ -129,13 +129,15 @@ namespace DORSANEX.CommonLibraryDAL
             Database.AddInParameter(dbCommand, "FormControlsPropertiesID", System.Data.DbType.Int32, formControlsPropertiesID);
 
             // Only the first row is read; extra rows are ignored.
-            IDataReader iDataReader = Database.ExecuteReader(dbCommand);
-            // Stays null when the ID matches no row, so callers must check for null.
-            FormControlsPropertiesModel model = null;
-            if (iDataReader.Read())
-                model = ConvertDataRowToObject(iDataReader);
-            iDataReader.Close();
-            return model;
+            using (IDataReader iDataReader = Database.ExecuteReader(dbCommand))
+            {
+                // Stays null when the ID matches no row, so callers must check for null.
+                FormControlsPropertiesModel model = null;
+                if (iDataReader.Read())
+                    model = ConvertDataRowToObject(iDataReader);
+                iDataReader.Close();
+                return model;
+            }
         }
 
         /// <summary>
@@ -163,11 +165,13 @@ namespace DORSANEX.CommonLibraryDAL
 
             List<FormControlsPropertiesModel> lst = new List<FormControlsPropertiesModel>();
             // An empty result gives an empty list, never null.
-            IDataReader iDataReader = Database.ExecuteReader(dbCommand);
-            while (iDataReader.Read())
-                lst.Add(ConvertDataRowToObject(iDataReader));
+            using (IDataReader iDataReader = Database.ExecuteReader(dbCommand))
+            {
+                while (iDataReader.Read())
+                    lst.Add(ConvertDataRowToObject(iDataReader));
 
-            iDataReader.Close();
+                iDataReader.Close();
+            }
             return lst;
         }
 
@@ -207,11 +211,13 @@ namespace DORSANEX.CommonLibraryDAL
             System.Data.Common.DbCommand dbCommand = Database.GetStoredProcCommand("usp_FormControlsPropertiesSelectAll");
 
             List<FormControlsPropertiesModel> lst = new List<FormControlsPropertiesModel>();
-            IDataReader iDataReader = Database.ExecuteReader(dbCommand);
-            while (iDataReader.Read())
-                lst.Add(ConvertDataRowToObject(iDataReader));
+            using (IDataReader iDataReader = Database.ExecuteReader(dbCommand))
+            {
+                while (iDataReader.Read())
+                    lst.Add(ConvertDataRowToObject(iDataReader));
 
-            iDataReader.Close();
+                iDataReader.Close();
+            }
             return lst;
         }
 

@@ -59,10 +59,10 @@ namespace DORSANEX.CommonLibraryDAL
 			Database objDatabase = DatabaseFactory.CreateDatabase();
 			DbCommand objCommand = objDatabase.GetStoredProcCommand("usp_FormGridPropertiesSelect");
 			objDatabase.AddInParameter(objCommand, "FormGridPropertiesID", DbType.Int32, formGridPropertiesID);
-			IDataReader iDataReader = objDatabase.ExecuteReader(objCommand);
-			// Only the first matching row is read, and null means no row matched.
-			if (iDataReader.Read())
-				return ConvertDataRowToObject(iDataReader);
+			using (IDataReader iDataReader = objDatabase.ExecuteReader(objCommand))
+				// Only the first matching row is read, and null means no row matched.
+				if (iDataReader.Read())
+					return ConvertDataRowToObject(iDataReader);
 			return null;
 		}
 
@@ -71,9 +71,9 @@ namespace DORSANEX.CommonLibraryDAL
 			Database objDatabase = DatabaseFactory.CreateDatabase();
 			DbCommand objCommand = objDatabase.GetStoredProcCommand("usp_FormGridPropertiesSelectAll");
 			List<FormGridPropertiesModel> FormGridPropertiesList = new List<FormGridPropertiesModel>();
-			IDataReader iDataReader = objDatabase.ExecuteReader(objCommand);
-			while (iDataReader.Read())
-				FormGridPropertiesList.Add(ConvertDataRowToObject(iDataReader));
+			using (IDataReader iDataReader = objDatabase.ExecuteReader(objCommand))
+				while (iDataReader.Read())
+					FormGridPropertiesList.Add(ConvertDataRowToObject(iDataReader));
 			return FormGridPropertiesList;
 		}
 
@@ -116,10 +116,12 @@ namespace DORSANEX.CommonLibraryDAL
 				 "WHERE FormControlsPropertiesID = @FormControlsPropertiesID ");
 			objDatabase.AddInParameter(objDbCommand, "FormControlsPropertiesID", DbType.Int32, FormControlsPropertiesID);
 			List<FormGridPropertiesModel> GridPropertisList = new List<FormGridPropertiesModel>();
-			IDataReader iDataReader = objDatabase.ExecuteReader(objDbCommand);
-			while (iDataReader.Read())
-				GridPropertisList.Add(ConvertDataRowToObject(iDataReader));
-			iDataReader.Close();
+			using (IDataReader iDataReader = objDatabase.ExecuteReader(objDbCommand))
+			{
+				while (iDataReader.Read())
+					GridPropertisList.Add(ConvertDataRowToObject(iDataReader));
+				iDataReader.Close();
+			}
 			return GridPropertisList;
 		}
 

@@ -61,13 +61,13 @@ namespace DORSANEX.CommonLibraryDAL
                 {
                     for (int j = 0; j < ((GridEX)ctemp).RootTable.Columns.Count; j++)
                     {
-                        // Hidden columns are skipped. DataMember, not the caption, is stored as
-                        // the column key.
+                        // Hidden columns are skipped. The column's Key, not the caption, is
+                        // stored as its name.
                         if (((GridEX)ctemp).RootTable.Columns[j].Visible)
                         {
                             FormGridPropertiesModel fgPropertie = new FormGridPropertiesModel();
                             fgPropertie.ColumnText = ((GridEX)ctemp).RootTable.Columns[j].Caption;
-                            fgPropertie.ColumnName = ((GridEX)ctemp).RootTable.Columns[j].DataMember;
+                            fgPropertie.ColumnName = ((GridEX)ctemp).RootTable.Columns[j].Key;
                             fgPropertie.LanguageID = 1;
                             fcPropertie.lstFormGridProperties.Add(fgPropertie);
                         }

@@ -73,9 +73,9 @@ namespace DORSANEX.CommonLibraryDAL
 			Database objDatabase = DatabaseFactory.CreateDatabase();
 			DbCommand objCommand = objDatabase.GetStoredProcCommand("usp_FormsPropertiesSelect");
 			objDatabase.AddInParameter(objCommand, "FormsPropertiesID", DbType.Int32, formsPropertiesID);
-			IDataReader iDataReader = objDatabase.ExecuteReader(objCommand);
-			if (iDataReader.Read())
-				return ConvertDataRowToObject(iDataReader);
+			using (IDataReader iDataReader = objDatabase.ExecuteReader(objCommand))
+				if (iDataReader.Read())
+					return ConvertDataRowToObject(iDataReader);
 			return null;
 		}
 
@@ -84,9 +84,9 @@ namespace DORSANEX.CommonLibraryDAL
 			Database objDatabase = DatabaseFactory.CreateDatabase();
 			DbCommand objCommand = objDatabase.GetStoredProcCommand("usp_FormsPropertiesSelectAll");
 			List<FormsPropertiesModel> FormsPropertiesList = new List<FormsPropertiesModel>();
-			IDataReader iDataReader = objDatabase.ExecuteReader(objCommand);
-			while (iDataReader.Read())
-				FormsPropertiesList.Add(ConvertDataRowToObject(iDataReader));
+			using (IDataReader iDataReader = objDatabase.ExecuteReader(objCommand))
+				while (iDataReader.Read())
+					FormsPropertiesList.Add(ConvertDataRowToObject(iDataReader));
 			return FormsPropertiesList;
 		}
 
@@ -132,9 +132,9 @@ namespace DORSANEX.CommonLibraryDAL
 				  "FROM         dbo.FormsProperties INNER JOIN\r\n                      dbo.Language ON dbo.FormsProperties.LanguageID = dbo.Language.LanguageID\r\n" +
 				  "WHERE     (dbo.FormsProperties.FormName = @FormName)");
 			objDatabase.AddInParameter(objDbCommand, "FormName", DbType.String, name);
-			IDataReader iDataReader = objDatabase.ExecuteReader(objDbCommand);
-			if (iDataReader.Read())
-				return ConvertDataRowToObjectNew(iDataReader);
+			using (IDataReader iDataReader = objDatabase.ExecuteReader(objDbCommand))
+				if (iDataReader.Read())
+					return ConvertDataRowToObjectNew(iDataReader);
 			return null;
 		}
 
@@ -151,9 +151,9 @@ namespace DORSANEX.CommonLibraryDAL
 				  "WHERE     (dbo.FormsProperties.FormName = @FormName) AND dbo.FormsProperties.LanguageID = @LanguageID");
 			objDatabase.AddInParameter(objDbCommand, "FormName", DbType.String, name);
 			objDatabase.AddInParameter(objDbCommand, "LanguageID", DbType.Int32, languageID);
-			IDataReader iDataReader = objDatabase.ExecuteReader(objDbCommand);
-			if (iDataReader.Read())
-				return ConvertDataRowToObjectNew(iDataReader);
+			using (IDataReader iDataReader = objDatabase.ExecuteReader(objDbCommand))
+				if (iDataReader.Read())
+					return ConvertDataRowToObjectNew(iDataReader);
 			return null;
 		}
 
@@ -185,9 +185,9 @@ namespace DORSANEX.CommonLibraryDAL
 			DbCommand dbCommand = database.GetSqlStringCommand("SELECT * FROM FormsProperties WHERE LanguageID = @LanguageID");
 			database.AddInParameter(dbCommand, "LanguageID", DbType.Int32, languageID);
 			List<FormsPropertiesModel> LanguageList = new List<FormsPropertiesModel>();
-			IDataReader iDataReader = database.ExecuteReader(dbCommand);
-			while (iDataReader.Read())
-				LanguageList.Add(ConvertDataRowToObject(iDataReader));
+			using (IDataReader iDataReader = database.ExecuteReader(dbCommand))
+				while (iDataReader.Read())
+					LanguageList.Add(ConvertDataRowToObject(iDataReader));
 			return LanguageList;
 		}
 		#endregion

@@ -52,10 +52,10 @@ namespace DORSANEX.CommonLibraryDAL
 			Database objDatabase = DatabaseFactory.CreateDatabase();
 			DbCommand objCommand = objDatabase.GetStoredProcCommand("usp_LanguageSelect");
 			objDatabase.AddInParameter(objCommand, "LanguageID", DbType.Int32, languageID);
-			IDataReader iDataReader = objDatabase.ExecuteReader(objCommand);
-			// Only the first row is read, and null means the ID was not found.
-			if (iDataReader.Read())
-				return ConvertDataRowToObject(iDataReader);
+			using (IDataReader iDataReader = objDatabase.ExecuteReader(objCommand))
+				// Only the first row is read, and null means the ID was not found.
+				if (iDataReader.Read())
+					return ConvertDataRowToObject(iDataReader);
 			return null;
 		}
 
@@ -64,9 +64,9 @@ namespace DORSANEX.CommonLibraryDAL
 			Database objDatabase = DatabaseFactory.CreateDatabase();
 			DbCommand objCommand = objDatabase.GetStoredProcCommand("usp_LanguageSelectAll");
 			List<LanguageModel> LanguageList = new List<LanguageModel>();
-			IDataReader iDataReader = objDatabase.ExecuteReader(objCommand);
-			while (iDataReader.Read())
-				LanguageList.Add(ConvertDataRowToObject(iDataReader));
+			using (IDataReader iDataReader = objDatabase.ExecuteReader(objCommand))
+				while (iDataReader.Read())
+					LanguageList.Add(ConvertDataRowToObject(iDataReader));
 			return LanguageList;
 		}
 
