@@ -102,6 +102,7 @@ namespace Tests
                 Ui.WhenShown("خطا", form => form.Close());
                 window.Export(grid);
             }
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
             string text = File.ReadAllText(file);
             Assert.Equal(3, text.Split(new[] { "<Row>" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("وصول شده", text);

@@ -89,8 +89,10 @@ namespace QuareLio
                 GridEXExporter excelExporter = new GridEXExporter();
                 excelExporter.GridEX = gridEX;
                 excelExporter.ExportMode = exportMode;
-                // The grid is written into the stream opened on the path the user chose.
-                excelExporter.Export(sf.OpenFile());
+                // The grid is written into the stream opened on the path the user chose, and the
+                // stream is closed before the file is opened.
+                using (System.IO.Stream stream = sf.OpenFile())
+                    excelExporter.Export(stream);
                 // Opens the saved file with whatever program the shell associates with its
                 // extension.
                 System.Diagnostics.Process proc = new System.Diagnostics.Process();
