@@ -31,8 +31,8 @@ namespace DORSANEX.CommonLibrary
         public static void GridSetting(GridEX jg,int headerLines)
         {
             jg.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
-            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 224, 192);
+            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 255, 192);
             jg.AlternatingColors = true;
             jg.RootTable.HeaderLines = headerLines;
             jg.VisualStyle = Janus.Windows.GridEX.VisualStyle.Office2007;
@@ -47,8 +47,8 @@ namespace DORSANEX.CommonLibrary
         public static void GridSetting(GridEX jg, Boolean filterRow)
         {
             jg.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
-            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 224, 192);
+            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 255, 192);
             jg.AlternatingColors = true;
             jg.RootTable.HeaderLines = 1;
             jg.VisualStyle = Janus.Windows.GridEX.VisualStyle.Office2007;
@@ -66,8 +66,8 @@ namespace DORSANEX.CommonLibrary
         public static void GridSetting(GridEX jg, Boolean filterRow, Boolean totalRow)
         {
             jg.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
-            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 224, 192);
+            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 255, 192);
             jg.AlternatingColors = true;
             jg.RootTable.HeaderLines = 1;
             jg.VisualStyle = Janus.Windows.GridEX.VisualStyle.Office2007;
@@ -151,32 +151,32 @@ namespace DORSANEX.CommonLibrary
         /// </summary>
         public string SetCRReportFilterByJanusFilterEdit(Janus.Windows.FilterEditor.FilterEditor fe, string dt)
         {
-            string STRCREPORTFILTER = "";
-            int I = 0;
+            string strCreportFilter = "";
+            int i = 0;
             if (fe.FilterCondition != null)
             {
                 // The root adds a term only when it carries a value itself. When it is only a
                 // group, the children supply all terms.
                 if (fe.FilterCondition.Value1 != null)
                 {
-                    STRCREPORTFILTER = STRCREPORTFILTER + GetCROperation(dt, fe.FilterCondition.Field.Key.ToString(), fe.FilterCondition.ConditionOperator.ToString(), fe.FilterCondition.Value1, fe.FilterCondition.Field.DataTypeCode.ToString());
+                    strCreportFilter = strCreportFilter + GetCROperation(dt, fe.FilterCondition.Field.Key.ToString(), fe.FilterCondition.ConditionOperator.ToString(), fe.FilterCondition.Value1, fe.FilterCondition.Field.DataTypeCode.ToString());
                 }
-                for (I = 0; I <= fe.FilterCondition.Conditions.Count - 1; I++)
+                for (i = 0; i <= fe.FilterCondition.Conditions.Count - 1; i++)
                 {
 
                     // Children with an empty field key add no term and no connector.
-                    if (fe.FilterCondition.Conditions[I].Field.Key != "")
+                    if (fe.FilterCondition.Conditions[i].Field.Key != "")
                     {
-                        if (STRCREPORTFILTER != "")
+                        if (strCreportFilter != "")
                         {
-                            STRCREPORTFILTER = STRCREPORTFILTER + " " + fe.FilterCondition.Conditions[I].LogicalOperator + " ";
+                            strCreportFilter = strCreportFilter + " " + fe.FilterCondition.Conditions[i].LogicalOperator + " ";
                         }
-                        STRCREPORTFILTER = STRCREPORTFILTER + GetCROperation(dt, fe.FilterCondition.Conditions[I].Field.Key.ToString(), fe.FilterCondition.Conditions[I].ConditionOperator.ToString(), fe.FilterCondition.Conditions[I].Value1, fe.FilterCondition.Conditions[I].Field.DataTypeCode.ToString());
+                        strCreportFilter = strCreportFilter + GetCROperation(dt, fe.FilterCondition.Conditions[i].Field.Key.ToString(), fe.FilterCondition.Conditions[i].ConditionOperator.ToString(), fe.FilterCondition.Conditions[i].Value1, fe.FilterCondition.Conditions[i].Field.DataTypeCode.ToString());
                     }
 
                 }
             }
-            return STRCREPORTFILTER;
+            return strCreportFilter;
         }
         /// <summary>
         /// Turns one condition into formula text. The operator name is the enum's ToString; names
@@ -273,12 +273,11 @@ namespace DORSANEX.CommonLibrary
             // Only top-level controls and the direct children of a GroupBox are searched. Controls
             // inside panels or nested groups are never matched.
             List<Control> lstControls = new List<Control>();
-            foreach (Object item in frm.Controls)
+            foreach (Control obj in frm.Controls)
             {
-                Control obj = ((Control)item);
                 lstControls.Add(obj);
                 if (obj is GroupBox)
-                    foreach (Control obj2 in ((Control)obj).Controls)
+                    foreach (Control obj2 in obj.Controls)
                     {
                         lstControls.Add(obj2);
                     }
@@ -289,9 +288,8 @@ namespace DORSANEX.CommonLibrary
             // below handles.
             foreach (FormControlsPropertiesModel item2 in lstFormControlsProperties)
             {
-                foreach (Control item in lstControls)
+                foreach (Control obj in lstControls)
                 {
-                    Control obj = item;
                     if (item2.ControlName == obj.Name)
                     {
                         if (obj is GridEX)
@@ -373,18 +371,16 @@ namespace DORSANEX.CommonLibrary
             List<Control> lstControls = new List<Control>();
             // Collects the same control set as SetControlsProperties, but a GroupBox's children
             // are added before the GroupBox itself.
-            foreach (Object item in frm.Controls)
+            foreach (Control obj in frm.Controls)
             {
-                Control obj = ((Control)item);
                 if (obj is GroupBox)
-                    foreach (Control obj2 in ((Control)obj).Controls)
+                    foreach (Control obj2 in obj.Controls)
                         lstControls.Add(obj2);
                 lstControls.Add(obj);
             }
 
-            foreach (Control item in lstControls)
+            foreach (Control obj in lstControls)
             {
-                Control obj = item;
                 FormControlsPropertiesModel _FormControlsPropertiesModel = new FormControlsPropertiesModel();
                 _FormControlsPropertiesModel.Text = obj.Text;
                 _FormControlsPropertiesModel.LocationTop = obj.Top;

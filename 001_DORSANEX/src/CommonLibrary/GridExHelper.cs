@@ -22,8 +22,8 @@ namespace DORSANEX.CommonLibrary
         public static void GridSetting(GridEX jg, int headerLines)
         {
             jg.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
-            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 224, 192);
+            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 255, 192);
             jg.AlternatingColors = true;
             jg.RootTable.HeaderLines = headerLines;
             jg.VisualStyle = Janus.Windows.GridEX.VisualStyle.Office2007;
@@ -37,8 +37,8 @@ namespace DORSANEX.CommonLibrary
         public static void GridSetting(GridEX jg, Boolean filterRow)
         {
             jg.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Regular);
-            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
-            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 224, 192);
+            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 255, 192);
             jg.AlternatingColors = true;
             jg.RootTable.HeaderLines = 1;
             jg.VisualStyle = Janus.Windows.GridEX.VisualStyle.Office2007;
@@ -56,8 +56,8 @@ namespace DORSANEX.CommonLibrary
         public static void GridSetting(GridEX jg, Boolean filterRow, Boolean totalRow)
         {
             jg.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
-            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            jg.FilterRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 224, 192);
+            jg.AlternatingRowFormatStyle.BackColor = System.Drawing.Color.FromArgb(255, 255, 192);
             jg.AlternatingColors = true;
             jg.RootTable.HeaderLines = 1;
             jg.VisualStyle = Janus.Windows.GridEX.VisualStyle.Office2007;
@@ -126,29 +126,29 @@ namespace DORSANEX.CommonLibrary
         /// </summary>
         public string SetCRReportFilterByJanusFilterEdit(Janus.Windows.FilterEditor.FilterEditor fe, string dt)
         {
-            string STRCREPORTFILTER = "";
-            int I = 0;
+            string strCreportFilter = "";
+            int i = 0;
             if (fe.FilterCondition != null)
             {
                 if (fe.FilterCondition.Value1 != null)
                 {
-                    STRCREPORTFILTER = STRCREPORTFILTER + GetCROperation(dt, fe.FilterCondition.Field.Key.ToString(), fe.FilterCondition.ConditionOperator.ToString(), fe.FilterCondition.Value1, fe.FilterCondition.Field.DataTypeCode.ToString());
+                    strCreportFilter = strCreportFilter + GetCROperation(dt, fe.FilterCondition.Field.Key.ToString(), fe.FilterCondition.ConditionOperator.ToString(), fe.FilterCondition.Value1, fe.FilterCondition.Field.DataTypeCode.ToString());
                 }
-                for (I = 0; I <= fe.FilterCondition.Conditions.Count - 1; I++)
+                for (i = 0; i <= fe.FilterCondition.Conditions.Count - 1; i++)
                 {
 
-                    if (fe.FilterCondition.Conditions[I].Field.Key != "")
+                    if (fe.FilterCondition.Conditions[i].Field.Key != "")
                     {
-                        if (STRCREPORTFILTER != "")
+                        if (strCreportFilter != "")
                         {
-                            STRCREPORTFILTER = STRCREPORTFILTER + " " + fe.FilterCondition.Conditions[I].LogicalOperator + " ";
+                            strCreportFilter = strCreportFilter + " " + fe.FilterCondition.Conditions[i].LogicalOperator + " ";
                         }
-                        STRCREPORTFILTER = STRCREPORTFILTER + GetCROperation(dt, fe.FilterCondition.Conditions[I].Field.Key.ToString(), fe.FilterCondition.Conditions[I].ConditionOperator.ToString(), fe.FilterCondition.Conditions[I].Value1, fe.FilterCondition.Conditions[I].Field.DataTypeCode.ToString());
+                        strCreportFilter = strCreportFilter + GetCROperation(dt, fe.FilterCondition.Conditions[i].Field.Key.ToString(), fe.FilterCondition.Conditions[i].ConditionOperator.ToString(), fe.FilterCondition.Conditions[i].Value1, fe.FilterCondition.Conditions[i].Field.DataTypeCode.ToString());
                     }
 
                 }
             }
-            return STRCREPORTFILTER;
+            return strCreportFilter;
         }
         /// <summary>
         /// String values are quoted and others are inserted as formula literals. Unlisted
