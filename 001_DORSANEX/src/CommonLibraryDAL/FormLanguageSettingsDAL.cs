@@ -22,52 +22,50 @@ namespace DORSANEX.CommonLibraryDAL
         /// </summary>
         public static void SaveFormControlsProperties(string NameSpace, Form FormM)
         {
-            FormsPropertiesModel FormM1 = new FormsPropertiesModel();
+            FormsPropertiesModel FormPropertiesM = new FormsPropertiesModel();
             // Key example: namespace "DORSANEX.CommonLibrary" and form "FormMessageBoxWithGrid"
             // give "DORSANEX.CommonLibrary.FormMessageBoxWithGrid".
-            FormM1.FormName = NameSpace + "." + FormM.Name;
-            FormM1.Height = FormM.Height;
-            FormM1.LanguageID = 1;
-            FormM1.Text = FormM.Text;
-            FormM1.Width = FormM.Width;
-            List<Control> ccc = new List<Control>();
-            foreach (Object col1 in FormM.Controls)
+            FormPropertiesM.FormName = NameSpace + "." + FormM.Name;
+            FormPropertiesM.Height = FormM.Height;
+            FormPropertiesM.LanguageID = 1;
+            FormPropertiesM.Text = FormM.Text;
+            FormPropertiesM.Width = FormM.Width;
+            List<Control> lstControls = new List<Control>();
+            foreach (Control c1 in FormM.Controls)
             {
-                Control c1 = (Control)col1;
                 // Only one level is expanded. Controls of a GroupBox are listed before the box
                 // itself, and other containers such as panels contribute only themselves.
                 if (c1 is GroupBox)
                 {
                     foreach (Control cgroup in c1.Controls)
                     {
-                        ccc.Add(cgroup);
+                        lstControls.Add(cgroup);
                     }
                 }
-                ccc.Add(c1);
+                lstControls.Add(c1);
             }
-            foreach (Control c1 in ccc)
+            foreach (Control c1 in lstControls)
             {
-                Control ctemp = c1;
                 FormControlsPropertiesModel fcPropertie = new FormControlsPropertiesModel();
-                fcPropertie.Text = ctemp.Text;
-                fcPropertie.LocationTop = ctemp.Top;
-                fcPropertie.LocationLeft = ctemp.Left;
-                fcPropertie.Width = ctemp.Width;
-                fcPropertie.Height = ctemp.Height;
-                fcPropertie.ControlName = ctemp.Name;
+                fcPropertie.Text = c1.Text;
+                fcPropertie.LocationTop = c1.Top;
+                fcPropertie.LocationLeft = c1.Left;
+                fcPropertie.Width = c1.Width;
+                fcPropertie.Height = c1.Height;
+                fcPropertie.ControlName = c1.Name;
                 fcPropertie.LanguageID = 1;
 
-                if (ctemp is GridEX)
+                if (c1 is GridEX)
                 {
-                    for (int j = 0; j < ((GridEX)ctemp).RootTable.Columns.Count; j++)
+                    for (int j = 0; j < ((GridEX)c1).RootTable.Columns.Count; j++)
                     {
                         // Hidden columns are skipped. The column's Key, not the caption, is
                         // stored as its name.
-                        if (((GridEX)ctemp).RootTable.Columns[j].Visible)
+                        if (((GridEX)c1).RootTable.Columns[j].Visible)
                         {
                             FormGridPropertiesModel fgPropertie = new FormGridPropertiesModel();
-                            fgPropertie.ColumnText = ((GridEX)ctemp).RootTable.Columns[j].Caption;
-                            fgPropertie.ColumnName = ((GridEX)ctemp).RootTable.Columns[j].Key;
+                            fgPropertie.ColumnText = ((GridEX)c1).RootTable.Columns[j].Caption;
+                            fgPropertie.ColumnName = ((GridEX)c1).RootTable.Columns[j].Key;
                             fgPropertie.LanguageID = 1;
                             fcPropertie.lstFormGridProperties.Add(fgPropertie);
                         }
@@ -75,9 +73,9 @@ namespace DORSANEX.CommonLibraryDAL
                     fcPropertie.ControlType = "GridEX";
                 }
 
-                if (ctemp is System.Windows.Forms.ToolStrip)
+                if (c1 is System.Windows.Forms.ToolStrip)
                 {
-                    foreach (ToolStripItem tsi in ((System.Windows.Forms.ToolStrip)ctemp).Items)
+                    foreach (ToolStripItem tsi in ((System.Windows.Forms.ToolStrip)c1).Items)
                     {
                         FormControlsPropertiesModel ControlsPropertieM = new FormControlsPropertiesModel();
                         ControlsPropertieM.ControlName = tsi.Name;
@@ -86,37 +84,37 @@ namespace DORSANEX.CommonLibraryDAL
                         ControlsPropertieM.ControlType = "toolStripButton";
                         // Items go straight into the form's list, so they appear before the
                         // strip's own entry and carry no position or size.
-                        FormM1.lstFormControlsProperties.Add(ControlsPropertieM);
+                        FormPropertiesM.lstFormControlsProperties.Add(ControlsPropertieM);
                     }
                     fcPropertie.ControlType = "ToolStrip";
                 }
 
                 // Keeps only the last segment of the full type name, e.g.
                 // "Janus.Windows.GridEX.GridEX" gives "GridEX".
-                string[] temp1 = ctemp.GetType().ToString().Split('.');
-                fcPropertie.ControlType = temp1[temp1.Length - 1];
+                string[] typeNameParts = c1.GetType().ToString().Split('.');
+                fcPropertie.ControlType = typeNameParts[typeNameParts.Length - 1];
 
-                if (ctemp is System.Windows.Forms.DataGridView)
+                if (c1 is System.Windows.Forms.DataGridView)
                 {
                     fcPropertie.ControlType = "DataGridView";
-                    for (int j = 0; j < ((System.Windows.Forms.DataGridView)ctemp).ColumnCount; j++)
+                    for (int j = 0; j < ((System.Windows.Forms.DataGridView)c1).ColumnCount; j++)
                     {
-                        if (!((System.Windows.Forms.DataGridView)ctemp).Columns[j].Visible)
+                        if (!((System.Windows.Forms.DataGridView)c1).Columns[j].Visible)
                         {
                             continue;
                         }
                         FormGridPropertiesModel fgPropertie = new FormGridPropertiesModel();
-                        fgPropertie.ColumnText = ((System.Windows.Forms.DataGridView)ctemp).Columns[j].HeaderText;
-                        fgPropertie.ColumnName = ((System.Windows.Forms.DataGridView)ctemp).Columns[j].Name;
+                        fgPropertie.ColumnText = ((System.Windows.Forms.DataGridView)c1).Columns[j].HeaderText;
+                        fgPropertie.ColumnName = ((System.Windows.Forms.DataGridView)c1).Columns[j].Name;
                         fgPropertie.LanguageID = 1;
                         fcPropertie.lstFormGridProperties.Add(fgPropertie);
                     }
                 }
-                FormM1.lstFormControlsProperties.Add(fcPropertie);
+                FormPropertiesM.lstFormControlsProperties.Add(fcPropertie);
             }
             try
             {
-                new FormsPropertiesBLL().Insert_Update(FormM1);
+                new FormsPropertiesBLL().Insert_Update(FormPropertiesM);
             }
             catch (Exception) { throw; }
         }

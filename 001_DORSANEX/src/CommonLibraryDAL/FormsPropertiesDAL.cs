@@ -39,7 +39,7 @@ namespace DORSANEX.CommonLibraryDAL
 		/// Used only with the queries that join Language, because only they return
 		/// LanguageDirection.
 		/// </summary>
-		private static FormsPropertiesModel ConvertDataRowToObjectNew(IDataReader iDataReader)
+		private static FormsPropertiesModel ConvertDataRowToObjectWithDirection(IDataReader iDataReader)
 		{
 			FormsPropertiesModel Info = new FormsPropertiesModel();
 			Info.FormsPropertiesID = int.Parse(iDataReader["FormsPropertiesID"].ToString());
@@ -134,7 +134,7 @@ namespace DORSANEX.CommonLibraryDAL
 			objDatabase.AddInParameter(objDbCommand, "FormName", DbType.String, name);
 			using (IDataReader iDataReader = objDatabase.ExecuteReader(objDbCommand))
 				if (iDataReader.Read())
-					return ConvertDataRowToObjectNew(iDataReader);
+					return ConvertDataRowToObjectWithDirection(iDataReader);
 			return null;
 		}
 
@@ -153,7 +153,7 @@ namespace DORSANEX.CommonLibraryDAL
 			objDatabase.AddInParameter(objDbCommand, "LanguageID", DbType.Int32, languageID);
 			using (IDataReader iDataReader = objDatabase.ExecuteReader(objDbCommand))
 				if (iDataReader.Read())
-					return ConvertDataRowToObjectNew(iDataReader);
+					return ConvertDataRowToObjectWithDirection(iDataReader);
 			return null;
 		}
 
@@ -184,11 +184,11 @@ namespace DORSANEX.CommonLibraryDAL
 			// though it is not needed here.
 			DbCommand dbCommand = database.GetSqlStringCommand("SELECT * FROM FormsProperties WHERE LanguageID = @LanguageID");
 			database.AddInParameter(dbCommand, "LanguageID", DbType.Int32, languageID);
-			List<FormsPropertiesModel> LanguageList = new List<FormsPropertiesModel>();
+			List<FormsPropertiesModel> FormsPropertiesList = new List<FormsPropertiesModel>();
 			using (IDataReader iDataReader = database.ExecuteReader(dbCommand))
 				while (iDataReader.Read())
-					LanguageList.Add(ConvertDataRowToObject(iDataReader));
-			return LanguageList;
+					FormsPropertiesList.Add(ConvertDataRowToObject(iDataReader));
+			return FormsPropertiesList;
 		}
 		#endregion
 	}
