@@ -26,7 +26,7 @@ namespace QuareLio
         /// </summary>
         private void frmBase_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(13))
+            if (e.KeyChar == (char)Keys.Enter)
                 ProcessTabKey(true);
         }
 
