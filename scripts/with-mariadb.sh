@@ -14,5 +14,5 @@ for i in $(seq 60); do
   sleep 0.5
 done
 mariadb --socket="$dir/mysqld.sock" -uroot -e "CREATE DATABASE dbo"
-mariadb --socket="$dir/mysqld.sock" -uroot --default-character-set=utf8mb4 dbo <"$top/001_DORSANEX/src/CommonLibraryDAL/CommonLibrary.sql"
+mariadb --socket="$dir/mysqld.sock" -uroot --default-character-set=utf8mb4 dbo <"$top/DORSANEX/CommonLibraryDAL/CommonLibrary.sql"
 "$@"
